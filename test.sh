@@ -1,0 +1,33 @@
+#!/usr/bin/env bash
+# Builds both programs, then runs them under Mono as a user would and checks what they print and
+# their exit codes. Ends with "N passed, N failed"; exits non-zero when a check fails.
+cd "$(dirname "$0")" || exit 2
+dotnet build -nologo -v q || exit 1
+tmp=$(mktemp -d); trap 'rm -rf "$tmp"' EXIT
+passed=0 failed=0
+
+# check NAME RC STDOUT STDERR COMMAND...: runs COMMAND and compares its exit code and output.
+check() {
+  local name=$1 rc=$2 out=$3 err=$4; shift 4
+  "$@" >"$tmp/out" 2>"$tmp/err"; local got=$?
+  if [[ $got == "$rc" && $(<"$tmp/out") == "$out" && $(<"$tmp/err") == "$err" ]]; then
+    passed=$((passed + 1)); echo "ok   $name"
+  else
+    failed=$((failed + 1)); echo "FAIL $name: exit $got, stdout:"; cat "$tmp/out"; echo "stderr:"; cat "$tmp/err"
+  fi
+}
+
+family=002_SystemFamilyDetectionConsole/bin/Debug/net48/SystemFamilyDetectionConsole.exe
+sop="
+Ixtelin System Detecter - Console version v1.0.0.0
+===============================================================
+SOP:
+xxxxxx.exe YYYYYYYY
+YYYYYYYY can be any string and any length you want to compare in SystemFamily."
+check "002 prints its SOP without an argument" 0 "$sop" "" mono "$family"
+check "002 refuses two arguments, then prints its SOP" 0 \
+  "Wrong input, Please reduce parameters or check SOP.
+$sop" "" mono "$family" thinkpad x1
+
+echo "$passed passed, $failed failed"
+((failed == 0))
