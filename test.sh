@@ -17,6 +17,10 @@ check() {
   fi
 }
 
+install -D -m 755 "stubs/Ixtelin Updater.sh" "/Program Files (x86)/Ixtelin/Update Tool/Ixtelin Updater.exe"
+check "001 starts the updater, waits for it and exits 0" 0 "Ixtelin Updater ran (arguments: )" "" \
+  mono 001_IxtelinStart/bin/Debug/net48/IxtelinStart.exe
+
 family=002_SystemFamilyDetectionConsole/bin/Debug/net48/SystemFamilyDetectionConsole.exe
 sop="
 Ixtelin System Detecter - Console version v1.0.0.0
