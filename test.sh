@@ -33,5 +33,12 @@ check "002 refuses two arguments, then prints its SOP" 0 \
   "Wrong input, Please reduce parameters or check SOP.
 $sop" "" mono "$family" thinkpad x1
 
+echo "ThinkPad X1 Carbon Gen 9" >"$tmp/product_family"
+export DMI_ID_DIR=$tmp
+check "002 finds its argument in SystemFamily, ignoring case" 0 "Found thinkpad in ThinkPad X1 Carbon Gen 9" "" \
+  mono "$family" thinkpad
+check "002 reports an argument that SystemFamily lacks" 1 "" "Cannot find Latitude in ThinkPad X1 Carbon Gen 9" \
+  mono "$family" Latitude
+
 echo "$passed passed, $failed failed"
 ((failed == 0))
