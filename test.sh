@@ -28,8 +28,8 @@ Ixtelin System Detecter - Console version v1.0.0.0
 SOP:
 xxxxxx.exe YYYYYYYY
 YYYYYYYY can be any string and any length you want to compare in SystemFamily."
-check "002 prints its SOP without an argument" 0 "$sop" "" mono "$family"
-check "002 refuses two arguments, then prints its SOP" 0 \
+check "002 prints its SOP without an argument and exits 1" 1 "$sop" "" mono "$family"
+check "002 refuses two arguments, prints its SOP and exits 1" 1 \
   "Wrong input, Please reduce parameters or check SOP.
 $sop" "" mono "$family" thinkpad x1
 

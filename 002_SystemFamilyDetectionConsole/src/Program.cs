@@ -10,10 +10,10 @@ namespace SystemFamilyDetection_Console
         {
             if (args.Length < 1)
             {
-                // _SOP ends the process with exit code 0, so a missing argument reports success
+                // _SOP ends the process with exit code 1, so a missing argument reports failure
                 // and the return below is never reached.
                 _SOP();
-                return 0;
+                return 1;
             }
 
             int _status = 0;
@@ -45,9 +45,9 @@ namespace SystemFamilyDetection_Console
             else
             {
                 Console.WriteLine("Wrong input, Please reduce parameters or check SOP.");
-                // This path also exits with code 0 from _SOP.
+                // This path also exits with code 1 from _SOP.
                 _SOP();
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
 
             return _status;
@@ -61,7 +61,7 @@ namespace SystemFamilyDetection_Console
                 Console.WriteLine("SOP:");
                 Console.WriteLine("xxxxxx.exe YYYYYYYY");
                 Console.WriteLine("YYYYYYYY can be any string and any length you want to compare in SystemFamily.");
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }
